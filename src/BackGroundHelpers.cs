@@ -1,13 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-public enum Direction{
-	Up,
-	Down,
-	Left,
-	Right
-}
-
 [System.Serializable]
 public class MovingObject{
 
@@ -113,7 +106,7 @@ public class MovingObject{
 					transformList[i].gameObject.SetActive(true);
 				}
 				break;
-			case Direction.Up:
+			case Direction.Down:
 				if(transformList[i].localPosition.y < minShift)
 				{
 					parentIndex = i == 0? count-1: i-1;
@@ -122,7 +115,7 @@ public class MovingObject{
 					transformList[i].gameObject.SetActive(true);
 				}
 				break;
-			case Direction.Down:
+			case Direction.Up:
 				if(transformList[i].localPosition.y > maxShift)
 				{
 					parentIndex = i == count-1? 0: i+1;

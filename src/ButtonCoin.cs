@@ -26,7 +26,8 @@ public class ButtonCoin : MonoBehaviour {
 		button.onClick.AddListener(()=>{
 			AudioManager.Instance.PlayTone(ToneType.ButtonClick);
 
-			// The button stays off after a click, even a failed one, until Init turns it back on.
+			// The button stays off after a click; after a failed one, closing the buy-coin popup
+			// calls Init, which turns it back on.
 			button.enabled=false;
 
 			if(DataCenter.Instance.CurrentProfile.CoinCount>=coinCost){
@@ -37,7 +38,7 @@ public class ButtonCoin : MonoBehaviour {
 				}
 			}
 			else{
-				PopupFactory.PopupCreatePopup(PopupType.Buycoin);
+				PopupFactory.PopupCreatePopup(PopupType.Buycoin).closeCallbackDelegate=Init;
 			}
 		});
 	}

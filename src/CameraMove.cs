@@ -77,7 +77,7 @@ public class CameraMove : MonoBehaviour {
 		Instance = this;
 	}
 
-	private void Destroy()
+	private void OnDestroy()
 	{
 		Instance = null;
 	}
@@ -153,9 +153,9 @@ public class CameraMove : MonoBehaviour {
 			orthSize = distance * orthFractor;
 			// Centers the span: the left character's x minus blank plus half the width.
 			float targetX = playerX < assistantX?playerX-playerAndAssistantConfig.playerBlank + distance * 0.5f: assistantX-playerAndAssistantConfig.playerBlank + distance * 0.5f;
-			// Raises the camera as it zooms out; this divides by orthogMax rather than by the
+			// Raises the camera as it zooms out, by the zoom's share of the orthogMin..orthogMax
 			// range.
-			float targetY = playerAndAssistantConfig.positionYMin + (orthSize-playerAndAssistantConfig.orthogMin)/playerAndAssistantConfig.orthogMax * (playerAndAssistantConfig.PositionYMax - playerAndAssistantConfig.positionYMin);
+			float targetY = playerAndAssistantConfig.positionYMin + (orthSize-playerAndAssistantConfig.orthogMin)/(playerAndAssistantConfig.orthogMax - playerAndAssistantConfig.orthogMin) * (playerAndAssistantConfig.PositionYMax - playerAndAssistantConfig.positionYMin);
 			mainCamera.orthographicSize = Mathf.Lerp(mainCamera.orthographicSize, orthSize, playerAndAssistantConfig.speedLerp);
 			this.transform.position = Vector3.Lerp(this.transform.position, new Vector3(targetX, targetY, cameraPositionZ), playerAndAssistantConfig.speedLerp);
 			d = (mainCamera.orthographicSize - playerAndAssistantConfig.orthogMin)/(playerAndAssistantConfig.orthogMax - playerAndAssistantConfig.orthogMin);//计算缩放系数 用于视差

@@ -644,7 +644,7 @@ public enum Direction
 public enum SkeletonType
 {
     //671 Self  - Defined
-    Standard
+    skeletonType1
 }
 
 public enum PlayerType

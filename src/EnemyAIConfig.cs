@@ -35,11 +35,11 @@ public class EnemyAIConfig{
 
                 int projectileLength = DataCenter.Instance.GameData.projectileInfoArray.Length;
                 // Weapons are drawn from a window around round / 5. Random.Range with ints gives
-                // values from base - 2 to base + 1, and the clamp keeps them at 0 or above. The
-                // upper clamp bound is the array length itself, not length - 1.
+                // values from base - 2 to base + 1, and the clamp keeps them within the weapon
+                // table.
                 int weaponFractorDivId = (int)round/weaponFractor;
-                this.weaponId = Mathf.Clamp( UnityEngine.Random.Range( weaponFractorDivId - 2, weaponFractorDivId + 2 ),0, projectileLength);
-                this.weaponIdPlus = Mathf.Clamp( UnityEngine.Random.Range(weaponFractorDivId - 2, weaponFractorDivId + 2),0, projectileLength ); 
+                this.weaponId = Mathf.Clamp( UnityEngine.Random.Range( weaponFractorDivId - 2, weaponFractorDivId + 2 ),0, projectileLength - 1);
+                this.weaponIdPlus = Mathf.Clamp( UnityEngine.Random.Range(weaponFractorDivId - 2, weaponFractorDivId + 2),0, projectileLength - 1 ); 
             }
             break;
         }

@@ -14,13 +14,13 @@ public class ProjectilePlus : Projectile
 
     void OnCollisionEnter2D(Collision2D collider)
     {
-        PlayWeaponEffect();
+        PlayWeaponEffect(collider);
     }
 
-    private void PlayWeaponEffect()
+    private void PlayWeaponEffect(Collision2D collider)
     {
-        // The layer read is this projectile's own, not the layer of what it touched.
-        int layerid = GetComponent<PolygonCollider2D>().gameObject.layer;
+        // The layer read is that of what the projectile touched.
+        int layerid = collider.gameObject.layer;
         // Behaviour is keyed on the GameObject name, so renaming the prefab instance changes it;
         // only "weapon2" plays anything.
         switch (gameObject.name)
