@@ -151,22 +151,17 @@ public class FightTests {
 
 	[Fact]
 	public void OtherModesAndThePlayerPayNothing(){
-		TestScene.New(GameMode.ShotBirdMode);
-		PlayerController f=Foe();
-		Hit(f.head);
-		Hit(f.trunk);
-		Assert.Equal(28f,f.BloodCount,3);
-		Assert.Equal(0,Coins());
-		Assert.Empty(Object.FindObjectsOfType<FightTipsManager>());
-		Assert.Equal(0,Prize("HeadShot"));
-		TestScene.New();
-		f=TestScene.Fighter(PlayerType.Player);
-		Hit(f.head);
-		Hit(f.trunk);
-		Assert.Equal(28f,f.BloodCount,3);
-		Assert.Equal(0,Coins());
-		Assert.Empty(Object.FindObjectsOfType<FightTipsManager>());
-		Assert.Equal(0,Prize("HeadShot"));
+		// An Opponent outside the fight modes, then a Player inside them.
+		foreach(PlayerType t in new[]{PlayerType.Opponent,PlayerType.Player}){
+			TestScene.New(t==PlayerType.Opponent?GameMode.ShotBirdMode:GameMode.FastMode1v1);
+			PlayerController f=TestScene.Fighter(t);
+			Hit(f.head);
+			Hit(f.trunk);
+			Assert.Equal(28f,f.BloodCount,3);
+			Assert.Equal(0,Coins());
+			Assert.Empty(Object.FindObjectsOfType<FightTipsManager>());
+			Assert.Equal(0,Prize("HeadShot"));
+		}
 	}
 
 	[Fact]
