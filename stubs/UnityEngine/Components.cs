@@ -24,27 +24,11 @@ namespace UnityEngine
 	/// </summary>
 	public class Animator : Behaviour
 	{
-		AnimatorStateInfo state;
+		string state;
 
 		public void Play(string stateName, int layer = -1, float normalizedTime = 0)
 		{
-			state = new AnimatorStateInfo { stateName = stateName, normalizedTime = normalizedTime };
-		}
-
-		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
-		{
-			return state;
-		}
-	}
-
-	public struct AnimatorStateInfo
-	{
-		internal string stateName;
-		public float normalizedTime;
-
-		public bool IsName(string name)
-		{
-			return stateName == name;
+			state = stateName;
 		}
 	}
 

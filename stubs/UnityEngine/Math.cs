@@ -6,7 +6,6 @@ namespace UnityEngine {
 		public Vector2(float x, float y){ this.x = x; this.y = y; }
 		public static Vector2 zero => new Vector2(0, 0);
 		public static Vector2 one => new Vector2(1, 1);
-		public static Vector2 up => new Vector2(0, 1);
 		public static Vector2 right => new Vector2(1, 0);
 		public float sqrMagnitude => x * x + y * y;
 		public float magnitude => System.MathF.Sqrt(sqrMagnitude);
@@ -40,7 +39,6 @@ namespace UnityEngine {
 		public static Vector3 left => new Vector3(-1, 0, 0);
 		public static Vector3 right => new Vector3(1, 0, 0);
 		public static Vector3 forward => new Vector3(0, 0, 1);
-		public static Vector3 back => new Vector3(0, 0, -1);
 		public float sqrMagnitude => x * x + y * y + z * z;
 		public float magnitude => System.MathF.Sqrt(sqrMagnitude);
 		public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
@@ -122,10 +120,7 @@ namespace UnityEngine {
 		public Color(float r, float g, float b) : this(r, g, b, 1){}
 		public static Color red => new Color(1, 0, 0);
 		public static Color green => new Color(0, 1, 0);
-		public static Color blue => new Color(0, 0, 1);
 		public static Color white => new Color(1, 1, 1);
-		public static Color black => new Color(0, 0, 0);
-		public static Color clear => new Color(0, 0, 0, 0);
 		public static bool operator ==(Color x, Color y) => x.r == y.r && x.g == y.g && x.b == y.b && x.a == y.a;
 		public static bool operator !=(Color x, Color y) => !(x == y);
 		public override bool Equals(object o) => o is Color c && this == c;
@@ -140,14 +135,10 @@ namespace UnityEngine {
 		public static int Clamp(int v, int min, int max) => v < min ? min : v > max ? max : v;
 		public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp(t, 0, 1);
 		public static float Abs(float v) => System.MathF.Abs(v);
-		public static int Abs(int v) => System.Math.Abs(v);
-		public static float Min(float a, float b) => a < b ? a : b;
-		public static float Max(float a, float b) => a > b ? a : b;
 		public static float Sqrt(float v) => System.MathF.Sqrt(v);
 		public static float Sin(float v) => System.MathF.Sin(v);
 		public static float Cos(float v) => System.MathF.Cos(v);
 		public static float Atan2(float y, float x) => System.MathF.Atan2(y, x);
-		public static float Acos(float v) => System.MathF.Acos(v);
 	}
 
 	/// <summary>Axis-aligned rectangle.</summary>
@@ -160,7 +151,6 @@ namespace UnityEngine {
 	/// <summary>Random numbers from one shared generator.</summary>
 	public static class Random {
 		static System.Random rng = new System.Random();
-		public static void InitState(int seed){ rng = new System.Random(seed); }
 		public static float value => (float)(rng.Next() / (double)(int.MaxValue - 1));
 		public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
 		public static float Range(float min, float max) => min + (max - min) * value;
