@@ -25,25 +25,21 @@ public class EffectManager : MonoBehaviour {
 	/// <summary>
 	/// worldPositionStays is SetParent's flag: false keeps the prefab's local scale under a UI parent.
 	/// </summary>
-	public void PlayEffect(EffectType type,Vector3 position,Quaternion rotation,Transform parent,bool worldPositionStays){
-		Spawn(type,position,rotation,parent,worldPositionStays);
-	}
-
-	/// <summary>
-	/// Like PlayEffect, with every renderer of the effect tinted in the blood colour.
-	/// </summary>
-	public void PlayBloodEffect(EffectType type,Vector3 position,Quaternion rotation,Color color,Transform parent=null){
-		foreach(SpriteRenderer renderer in Spawn(type,position,rotation,parent,true).GetComponentsInChildren<SpriteRenderer>()){
-			renderer.color=color;
-		}
-	}
-
-	private GameObject Spawn(EffectType type,Vector3 position,Quaternion rotation,Transform parent,bool worldPositionStays){
+	public GameObject PlayEffect(EffectType type,Vector3 position,Quaternion rotation,Transform parent,bool worldPositionStays){
 		GameObject effect=Instantiate(Resources.Load("Prefab/Effect/"+type),position,rotation) as GameObject;
 		if(parent!=null){
 			effect.transform.SetParent(parent,worldPositionStays);
 		}
 		Destroy(effect,3f);
 		return effect;
+	}
+
+	/// <summary>
+	/// Like PlayEffect, with every renderer of the effect tinted in the blood colour.
+	/// </summary>
+	public void PlayBloodEffect(EffectType type,Vector3 position,Quaternion rotation,Color color,Transform parent=null){
+		foreach(SpriteRenderer renderer in PlayEffect(type,position,rotation,parent,true).GetComponentsInChildren<SpriteRenderer>()){
+			renderer.color=color;
+		}
 	}
 }

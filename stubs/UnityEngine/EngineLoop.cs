@@ -431,7 +431,7 @@ namespace UnityEngine
 				bool engineType = t.Assembly == typeof(Object).Assembly;
 				foreach(FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if(field.IsDefined(typeof(NonSerializedAttribute), false) || field.IsInitOnly || typeof(Delegate).IsAssignableFrom(field.FieldType) || !(engineType || field.IsPublic || field.IsDefined(typeof(SerializeField), false)))
+					if(field.IsInitOnly || typeof(Delegate).IsAssignableFrom(field.FieldType) || !(engineType ? !field.IsDefined(typeof(NonSerializedAttribute), false) : IsSerialized(field)))
 					{
 						continue;
 					}
@@ -456,7 +456,7 @@ namespace UnityEngine
 				{
 					Type type = field.FieldType;
 					object value = field.GetValue(target);
-					if(!(field.IsPublic || field.IsDefined(typeof(SerializeField), false)) || field.IsDefined(typeof(NonSerializedAttribute), false))
+					if(!IsSerialized(field))
 					{
 						continue;
 					}
@@ -480,6 +480,14 @@ namespace UnityEngine
 				}
 			}
 			return target;
+		}
+
+		/// <summary>
+		/// A script's field that Unity serializes: public or [SerializeField], and not [NonSerialized].
+		/// </summary>
+		static bool IsSerialized(FieldInfo field)
+		{
+			return (field.IsPublic || field.IsDefined(typeof(SerializeField), false)) && !field.IsDefined(typeof(NonSerializedAttribute), false);
 		}
 
 		static object CopyValue(object value, Dictionary<object, object> map)
