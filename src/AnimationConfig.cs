@@ -29,12 +29,12 @@ public class AnimationConfig {
 
 	/// <summary>
 	/// Picks from index 1 upward so the first special entry is never chosen; with one element the
-	/// range is empty and Range returns 1, which is out of bounds.
+	/// range is empty, Range returns 1 and the default animation is used.
 	/// </summary>
 	public string GetOtherSpecialAnimationName()
 	{
 		int index = UnityEngine.Random.Range(1, specialArray.Length);
-		string name = specialArray[index].ToString();
+		string name = index < specialArray.Length ? specialArray[index].ToString() : string.Empty;
 		if(string.IsNullOrEmpty(name))
 		{
 			return "ts_taikonghuabu";

@@ -79,6 +79,7 @@ public class MovingObject{
 	}
 
 	public void Update(){
+		int count = transformList.Count;// an empty prefab slot places no piece
 		for(int i=0;i<count;i++)
 		{
 			transformList[i].Translate(moveVector3 * Time.deltaTime * moveVelocityFractor);

@@ -66,7 +66,7 @@ public class PopupBase : MonoBehaviour {
 		if(closeCallbackDelegate!=null && type!=PoupType.HideView){
 			closeCallbackDelegate();
 		}
-		if(type!=PoupType.HideView){
+		if(type!=PoupType.HideView && mask!=null){
 			Destroy(mask.gameObject);
 		}
 	}

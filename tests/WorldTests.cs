@@ -58,7 +58,8 @@ public class WorldTests {
 	[Fact]
 	public void Background_VSUIManagerWrapsAllFourDirections(){
 		TestScene.New();
-		MovingObject[] m={Mover(Direction.Left),Mover(Direction.Right),Mover(Direction.Up),Mover(Direction.Down)};
+		MovingObject[] m={Mover(Direction.Left),Mover(Direction.Right),Mover(Direction.Up),Mover(Direction.Down),Mover(Direction.Left)};
+		m[4].prefabArray=new GameObject[1];
 		new GameObject("vs").AddComponent<VSUIManager>().movingObject=m;
 		EngineLoop.RunFrame();
 		// 3 objects 2 apart at -2,0,2 move 0.2 a frame: the lead passes the edge and goes behind the last
@@ -69,6 +70,8 @@ public class WorldTests {
 		Assert.Equal(0.2f,m[2].TransformList[1].localPosition.y,3);
 		TestScene.Frames(29);
 		Assert.All(m.SelectMany(o=>o.TransformList),o=>Assert.InRange(o.localPosition.x+o.localPosition.y,-4.01f,4.01f));
+		// an empty prefab slot places no piece, and the frames run on without it
+		Assert.Empty(m[4].TransformList);
 	}
 
 	[Fact]
@@ -174,6 +177,8 @@ public class WorldTests {
 		Assert.Equal("ts_taikonghuabu",c.GetAnimationName(PlayerAnimationType.Idle));
 		Assert.Equal("000nvhai",c.GetFirstSpecialAnimationName());
 		Assert.Equal("001niuzai",c.GetOtherSpecialAnimationName());
+		c.specialArray=new[]{AnimationSpecial._000nvhai};
+		Assert.Equal("ts_taikonghuabu",c.GetOtherSpecialAnimationName());
 	}
 
 	[Fact]
