@@ -35,17 +35,13 @@ public class ClaimTimer{
         int currentTimeStamp = System.Convert.ToInt32((System.DateTime.Now - TimeZeroPoint).TotalSeconds);
 		if(!PlayerPrefs.HasKey(keyTimeStamp))
 		{
-			int stamp;
             // Backdating by one period makes the first claim available immediately.
             if (startAvailable)
             {
-                int value = currentTimeStamp - period;
-                stamp = value;
-                PlayerPrefs.SetInt(keyTimeStamp, value);
+                PlayerPrefs.SetInt(keyTimeStamp, currentTimeStamp - period);
             }
             else
             {
-                stamp = currentTimeStamp;
 				PlayerPrefs.SetInt(keyTimeStamp, currentTimeStamp);
 			}
 		}
