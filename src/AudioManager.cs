@@ -23,6 +23,6 @@ public class AudioManager : MonoBehaviour {
 	/// Plays one of the count consecutive tones starting at first.
 	/// </summary>
 	public void PlayRandomTone(ToneType first,int count){
-		PlayTone((ToneType)((int)first+Random.Range(0,count)));
+		PlayTone(first+Random.Range(0,count));
 	}
 }
