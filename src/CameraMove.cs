@@ -93,7 +93,7 @@ public class CameraMove : MonoBehaviour {
 
 		// Converts a desired world width into an orthographic size: at 1080x1920 portrait, width
 		// 20 gives size 20*1920/1080*0.5 ≈ 17.8.
-		orthFractor = (float)Screen.height/(float)Screen.width * 0.5f;
+		orthFractor = (float)Screen.height/Screen.width * 0.5f;
 	}
 	
 	// Update is called once per frame

@@ -37,7 +37,7 @@ public class EnemyAIConfig{
                 // Weapons are drawn from a window around round / 5. Random.Range with ints gives
                 // values from base - 2 to base + 1, and the clamp keeps them within the weapon
                 // table.
-                int weaponFractorDivId = (int)round/weaponFractor;
+                int weaponFractorDivId = round/weaponFractor;
                 this.weaponId = Mathf.Clamp( UnityEngine.Random.Range( weaponFractorDivId - 2, weaponFractorDivId + 2 ),0, projectileLength - 1);
                 this.weaponIdPlus = Mathf.Clamp( UnityEngine.Random.Range(weaponFractorDivId - 2, weaponFractorDivId + 2),0, projectileLength - 1 ); 
             }
