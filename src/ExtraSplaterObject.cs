@@ -36,8 +36,8 @@ public class ExtraSplaterObject{
                     CircleCollider2D circleCollider2D =  gameObject.AddComponent<CircleCollider2D>();
                     circleCollider2D.sharedMaterial = physicsMaterial;
                 }else{
-                    PolygonCollider2D circleCollider2D =  gameObject.AddComponent<PolygonCollider2D>();
-                    circleCollider2D.sharedMaterial = physicsMaterial;
+                    PolygonCollider2D polygonCollider2D =  gameObject.AddComponent<PolygonCollider2D>();
+                    polygonCollider2D.sharedMaterial = physicsMaterial;
                 }
             }
             gameObject.transform.position = splaterRoot.position;
@@ -72,8 +72,8 @@ public class ExtraSplaterObject{
                     CircleCollider2D circleCollider2D =  gameObject.AddComponent<CircleCollider2D>();
                     circleCollider2D.sharedMaterial = physicsMaterial;
                 }else{
-                    PolygonCollider2D circleCollider2D =  gameObject.AddComponent<PolygonCollider2D>();
-                    circleCollider2D.sharedMaterial = physicsMaterial;
+                    PolygonCollider2D polygonCollider2D =  gameObject.AddComponent<PolygonCollider2D>();
+                    polygonCollider2D.sharedMaterial = physicsMaterial;
                 }
             }
             gameObject.transform.position = splaterRoot.position;
