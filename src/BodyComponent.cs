@@ -335,7 +335,6 @@ public class BodyComponent : MonoBehaviour
         
     }
     void OnTriggerEnter2D(Collider2D collider){
-        int layer = collider.gameObject.layer;
     }
     /// <summary>
     /// Only hits from objects carrying a Projectile count. Each part applies damage as Damage times

@@ -11,7 +11,6 @@ public class FlyingObject : MonoBehaviour {
 	/// Any collision with a Projectile counts as a hit; other collisions are ignored.
 	/// </summary>
 	void OnCollisionEnter2D(Collision2D collider){
-		int hitLayer = collider.gameObject.layer;
 		Projectile projectile = collider.gameObject.GetComponent<Projectile>();
 		if(projectile != null)
 		{
