@@ -368,9 +368,8 @@ public class BodyComponent : MonoBehaviour
                 case BodyType.head:{
                     {
                         // Picks one of the three head-hit tones from headhit1. The other parts
-                        // pick from the nine from bodyhit1. Random.Range with int arguments
-                        // excludes its upper bound.
-                        AudioManager.Instance.PlayTone( ToneType.headhit1 + UnityEngine.Random.Range(0,3));
+                        // pick from the nine from bodyhit1.
+                        AudioManager.Instance.PlayRandomTone(ToneType.headhit1, 3);
                         this.playerController.BloodCount -= projectile.Damage * Utility.HeadShotDamage * (1 - this.playerController.Stamina)  ;
                         if (this.playerController.allowShoot) {
                             this.playerController.HeadShot (projectile);
@@ -381,7 +380,7 @@ public class BodyComponent : MonoBehaviour
                 break;
                 case BodyType.trunk:{
                     {
-                        AudioManager.Instance.PlayTone( ToneType.bodyhit1 + UnityEngine.Random.Range(0,9));
+                        AudioManager.Instance.PlayRandomTone(ToneType.bodyhit1, 9);
                         this.playerController.BloodCount -= projectile.Damage * Utility.ChestShotDamage * (1 - this.playerController.Stamina);
                         if (this.playerController.allowShoot) {
                             this.playerController.TrunkShot (projectile);
@@ -391,14 +390,14 @@ public class BodyComponent : MonoBehaviour
                 }
                 break;
                 case BodyType.back_thigh:{
-                    AudioManager.Instance.PlayTone( ToneType.bodyhit1 + UnityEngine.Random.Range(0,9));
+                    AudioManager.Instance.PlayRandomTone(ToneType.bodyhit1, 9);
                     this.playerController.BloodCount -= projectile.Damage * Utility.LimbShotDamage * (1 - this.playerController.Stamina);
                     this.playerController.BackThighShot (projectile);
                     BodyHitInDiffGameMode ();
                 }
                 break;
                 case BodyType.front_thigh:{
-                    AudioManager.Instance.PlayTone( ToneType.bodyhit1 + UnityEngine.Random.Range(0,9));
+                    AudioManager.Instance.PlayRandomTone(ToneType.bodyhit1, 9);
                     this.playerController.BloodCount -= projectile.Damage * Utility.LimbShotDamage * (1 - this.playerController.Stamina);
                     this.playerController.FrontThighShot (projectile);
                     BodyHitInDiffGameMode ();
@@ -407,7 +406,7 @@ public class BodyComponent : MonoBehaviour
                 case BodyType.back_shank:
                 case BodyType.back_shose:
                 {
-                    AudioManager.Instance.PlayTone( ToneType.bodyhit1 + UnityEngine.Random.Range(0,9));
+                    AudioManager.Instance.PlayRandomTone(ToneType.bodyhit1, 9);
                     this.playerController.BloodCount -= projectile.Damage * Utility.LimbShotDamage * (1 - this.playerController.Stamina)  ;
                     this.playerController.BackShankShot (projectile);
                     BodyHitInDiffGameMode ();
@@ -416,7 +415,7 @@ public class BodyComponent : MonoBehaviour
                 case BodyType.front_shank:
                 case BodyType.front_shose:
                 {
-                    AudioManager.Instance.PlayTone( ToneType.bodyhit1 + UnityEngine.Random.Range(0,9));
+                    AudioManager.Instance.PlayRandomTone(ToneType.bodyhit1, 9);
                     this.playerController.BloodCount -= projectile.Damage * Utility.LimbShotDamage * (1 - this.playerController.Stamina)  ;
                     this.playerController.FrontShankShot (projectile);
                     BodyHitInDiffGameMode ();
@@ -427,7 +426,7 @@ public class BodyComponent : MonoBehaviour
                 case BodyType.back_bigarm:
                 case BodyType.back_forearm:
                 {
-                    AudioManager.Instance.PlayTone( ToneType.bodyhit1 + UnityEngine.Random.Range(0,9));
+                    AudioManager.Instance.PlayRandomTone(ToneType.bodyhit1, 9);
                     this.playerController.BloodCount -= projectile.Damage * Utility.LimbShotDamage * (1 - this.playerController.Stamina);
                     this.playerController.ArmShot (projectile, this.bodyType);
                     BodyHitInDiffGameMode ();
